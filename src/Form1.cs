@@ -194,6 +194,12 @@ namespace Boot_Tool_V1
         {
             if(comm.IsOpen == true)
             {
+                // Mono never raises DataReceived, so the port is read here, before any packet is
+                // sent: a partial reply read after a send would be dropped further down.
+                if((Type.GetType("Mono.Runtime") != null) && (comm.BytesToRead > 0))
+                {
+                    comm_DataReceived(comm, null);
+                }
                 if (SentPackageType == PackageType.CMD_GET_FWVER)
                 {
                     CmdGetFwver();

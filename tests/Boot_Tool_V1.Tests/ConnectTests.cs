@@ -1,0 +1,68 @@
+using System.Diagnostics;
+using Xunit;
+
+namespace Boot_Tool_V1.Tests
+{
+    public class ConnectTests
+    {
+        [Fact]
+        public void ConnectShowsVersionAndChipFromConfig()
+        {
+            using (Chip chip = new Chip("--fw 0x23 --id 0x00005A00"))
+            using (Form1 form = FormDriver.Open(chip.Port))
+            {
+                FormDriver.Click(form, "buttonConnectChip");
+                Assert.True(FormDriver.WaitFor(() => FormDriver.Text(form, "labelAPROMSize") == "APROM:64KB"));
+                Assert.Equal("已连接", FormDriver.Text(form, "labelConnectState"));
+                Assert.Equal("断开", FormDriver.Text(form, "buttonConnectChip"));
+                Assert.Equal("固件版本:2.3", FormDriver.Text(form, "labelChipVER"));
+                Assert.Equal("芯片ID:M0516LBN", FormDriver.Text(form, "labelDeviceID"));
+                Assert.Equal("RAM:4KB", FormDriver.Text(form, "labelRAMSize"));
+            }
+        }
+
+        [Fact]
+        public void ChipMissingFromConfigIsNotSupported()
+        {
+            using (Chip chip = new Chip("--id 0x12345678"))
+            using (Form1 form = FormDriver.Open(chip.Port))
+            {
+                FormDriver.Click(form, "buttonConnectChip");
+                Assert.True(FormDriver.WaitFor(() => FormDriver.Text(form, "labelDeviceID") == "芯片型号不支持"));
+                Assert.Equal("已连接", FormDriver.Text(form, "labelConnectState"));
+            }
+        }
+
+        [Fact]
+        public void SecondClickStopsConnectingToSilentChip()
+        {
+            using (Chip chip = new Chip())
+            using (Form1 form = FormDriver.Open(chip.Port))
+            {
+                // A stopped stand-in reads nothing and answers nothing, like a chip not yet in its boot loader.
+                Process.Start("kill", "-STOP " + chip.Process.Id).WaitForExit();
+                FormDriver.Click(form, "buttonConnectChip");
+                FormDriver.WaitFor(() => false, 300);
+                Assert.Equal("connecting...", FormDriver.Text(form, "labelConnectState"));
+                Assert.Equal("停止", FormDriver.Text(form, "buttonConnectChip"));
+                FormDriver.Click(form, "buttonConnectChip");
+                Assert.Equal("未连接", FormDriver.Text(form, "labelConnectState"));
+                Assert.Equal("连接", FormDriver.Text(form, "buttonConnectChip"));
+                Assert.False(FormDriver.PortOpen(form));
+            }
+        }
+
+        [Fact]
+        public void PortThatCannotOpenShowsErrorAndStaysUnconnected()
+        {
+            using (Form1 form = FormDriver.Open("/nonexistent/ttyISP"))
+            {
+                Assert.Single(FormDriver.CloseDialogs(() => FormDriver.Click(form, "buttonConnectChip")));
+                FormDriver.WaitFor(() => false, 100);
+                Assert.Equal("未连接", FormDriver.Text(form, "labelConnectState"));
+                Assert.Equal("连接", FormDriver.Text(form, "buttonConnectChip"));
+                Assert.False(FormDriver.PortOpen(form));
+            }
+        }
+    }
+}
