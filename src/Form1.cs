@@ -235,6 +235,7 @@ namespace Boot_Tool_V1
                             // Moves past the reply's number so the next send uses a fresh one.
                             package1.g_packno++;
                             StartCountTime = false;
+                            TimeCount = 0;
                         }
                     }
                     else
@@ -259,7 +260,7 @@ namespace Boot_Tool_V1
                 if (StartCountTime == true)
                 {
                     TimeCount += timer1.Interval;
-                    // Timeout after more than 100 ms of accumulated ticks.
+                    // Timeout after more than 100 ms of ticks since the last accepted reply.
                     if (TimeCount > 100)
                     {                       
                         IfConnected = false;
