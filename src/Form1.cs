@@ -341,9 +341,9 @@ namespace Boot_Tool_V1
                     progressBarPrograming.Value = SentDataBufferRemote * 100 / SentDataBuffer.Length;
                     labelProgramingProgress.Text = "已完成:" + progressBarPrograming.Value.ToString() + "%";
                 }
-                // The upload is treated as complete once the sent offset reaches the last byte of
+                // The upload is treated as complete once the sent offset reaches the end of
                 // SentDataBuffer.
-                if (SentDataBufferRemote < (SentDataBuffer.Length - 1))
+                if (SentDataBufferRemote < SentDataBuffer.Length)
                 {
                     SentPackageType = PackageType.CMD_RESEND_PACKET;
                 }

@@ -99,9 +99,10 @@ namespace Boot_Tool_V1.Tests
 
         /// <summary>
         /// Closes every other window that opens while it runs, such as a MessageBox, and returns
-        /// the message (Mono's MessageBox form keeps it in msgbox_text) or title of each.
+        /// the message (Mono's MessageBox form keeps it in msgbox_text) or title of each. Mono's
+        /// open-file dialog is given FileName instead and its Open button clicked.
         /// </summary>
-        public static List<string> CloseDialogs(Action Action)
+        public static List<string> CloseDialogs(Action Action, string FileName = null)
         {
             List<string> Seen = new List<string>();
             System.Windows.Forms.Timer Closer = new System.Windows.Forms.Timer();
@@ -112,7 +113,16 @@ namespace Boot_Tool_V1.Tests
                 {
                     FieldInfo Message = Dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Seen.Add(Message != null ? (string)Message.GetValue(Dialog) : Dialog.Text);
-                    Dialog.Close();
+                    Button Open = Dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
+                    if ((FileName != null) && (Open != null))
+                    {
+                        Dialog.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = FileName;
+                        Open.PerformClick();
+                    }
+                    else
+                    {
+                        Dialog.Close();
+                    }
                 }
             };
             Closer.Start();
