@@ -1,10 +1,24 @@
 using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Boot_Tool_V1.Tests
 {
     public class ConnectTests
     {
+        [Fact]
+        public void WindowListsSerialPorts()
+        {
+            string[] Ports = System.IO.Ports.SerialPort.GetPortNames();
+            System.Array.Sort(Ports);
+            using (Form1 form = FormDriver.Open(""))
+            {
+                ComboBox Combo = (ComboBox)form.Controls.Find("comboPortName", true)[0];
+                Assert.Equal(Ports, Combo.Items.Cast<string>());
+            }
+        }
+
         [Fact]
         public void ConnectShowsVersionAndChipFromConfig()
         {
