@@ -50,7 +50,8 @@ namespace Boot_Tool_V1
                 // byte arrives.
                 if (RecvDataLength == 64)
                 {
-                    PackageRecv_MEM = RecvDataTemp;
+                    // A copy: the next packet's bytes, gathered in RecvDataTemp, leave it as it is.
+                    PackageRecv_MEM = (byte[])RecvDataTemp.Clone();
                     RecvPackType = (PackageType)PackageRecv_MEM[0];
                     IfRecvDataNew = true;
                     RecvDataLength = 0;

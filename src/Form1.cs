@@ -92,16 +92,16 @@ namespace Boot_Tool_V1
             if (!comm.IsOpen)
             {
                 //设置串口
-                comm.PortName = comboPortName.Text;
-                comm.BaudRate = int.Parse("115200");
                 try
                 {
+                    comm.PortName = comboPortName.Text;
+                    comm.BaudRate = int.Parse("115200");
                     comm.Open();  //打开串口
                 }
                 catch (Exception ex)
                 {
-                    // Replaces the port object after a failed Open and reapplies the NewLine,
-                    // RtsEnable and handler settings from Form1_Load.
+                    // Replaces the port object after a refused name or a failed Open and reapplies the
+                    // NewLine, RtsEnable and handler settings from Form1_Load.
                     comm = new System.IO.Ports.SerialPort();
                     comm.NewLine = "\r\n";
                     comm.RtsEnable = true;
@@ -164,7 +164,7 @@ namespace Boot_Tool_V1
             if (openFileDialog1.ShowDialog() == DialogResult.OK) //若为“确定”则为True
             {
                 textFileName.Text = openFileDialog1.FileName;
-                FileStream LoadFileHandle = new FileStream(textFileName.Text, FileMode.Open);
+                FileStream LoadFileHandle = new FileStream(textFileName.Text, FileMode.Open, FileAccess.Read);
                 labelFileLength.Text = "文件大小:" + LoadFileHandle.Length.ToString() + "Byte";
                 LoadFileHandle.Close();
             }
@@ -175,7 +175,14 @@ namespace Boot_Tool_V1
         {
             if(comm.IsOpen == true)
             {
-                CmdUpdataAPROM();
+                try
+                {
+                    CmdUpdataAPROM();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -195,7 +202,7 @@ namespace Boot_Tool_V1
             if(comm.IsOpen == true)
             {
                 // Mono never raises DataReceived, so the port is read here, before any packet is
-                // sent: a partial reply read after a send would be dropped further down.
+                // sent.
                 if((Type.GetType("Mono.Runtime") != null) && (comm.BytesToRead > 0))
                 {
                     comm_DataReceived(comm, null);
@@ -269,10 +276,10 @@ namespace Boot_Tool_V1
                         labelConnectState.Text = "已断开";
                         TimeCount = 0;
                         StartCountTime = false;
+                        package1.IfRecvDataNew = false;
+                        package1.RecvDataLength = 0;
                         CommClose();
                     }
-                    package1.IfRecvDataNew = false;
-                    package1.RecvDataLength = 0;
                 }
             }
         }
@@ -466,13 +473,15 @@ namespace Boot_Tool_V1
 
             // Opens the path in the text box again at program time, so it uses the file as it is
             // now, not when it was chosen.
-            FileStream LoadFileHandle = new FileStream(textFileName.Text, FileMode.Open);
+            FileStream LoadFileHandle = new FileStream(textFileName.Text, FileMode.Open, FileAccess.Read);
             FileBuffer1 = new byte[LoadFileHandle.Length];
             LoadFileHandle.Read(FileBuffer1, 0, int.Parse(LoadFileHandle.Length.ToString()));
             LoadFileHandle.Close();
 
             SentDataBuffer = new byte[FileBuffer1.Length + 8];
             package1.BytesWriteUint32(SentDataBuffer, 4, (UInt32)(FileBuffer1.Length));
+            // Starts from the length header, also after an upload that stopped part way.
+            SentDataBufferRemote = 0;
             for (i = 0; i < FileBuffer1.Length; i++)
             {
                 SentDataBuffer[i + 8] = FileBuffer1[i];
@@ -515,8 +524,7 @@ namespace Boot_Tool_V1
 
         /// <summary>
         /// Finds ChipID in config.ini beside the executable and fills the name, RAM and flash
-        /// labels. It returns false when the ID is absent. FileStream throws if the file does not
-        /// exist.
+        /// labels. It returns false when the ID or the file is absent.
         /// </summary>
         private bool ReadChipInfo(string ChipID)
         {
@@ -524,7 +532,11 @@ namespace Boot_Tool_V1
             string Chipinfo = "";
             ChipinfoPath = System.Windows.Forms.Application.StartupPath;
 
-            FileStream LoadFileHandle = new FileStream(ChipinfoPath + "\\config.ini", FileMode.Open);
+            if (File.Exists(ChipinfoPath + "\\config.ini") == false)
+            {
+                return false;
+            }
+            FileStream LoadFileHandle = new FileStream(ChipinfoPath + "\\config.ini", FileMode.Open, FileAccess.Read);
             FileBuffer1 = new byte[LoadFileHandle.Length];
             LoadFileHandle.Read(FileBuffer1, 0, int.Parse(LoadFileHandle.Length.ToString()));
             LoadFileHandle.Close();

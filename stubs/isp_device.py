@@ -9,8 +9,10 @@ with the 16-bit sum of the 64 bytes received in bytes 0-3 and the packet's numbe
 UPDATE_APROM and the RESEND_PACKET packets after it carry the image, up to the length given in
 the first packet; once complete it is written to the file given with --aprom. RUN_APROM is not
 answered, as the chip then starts its application. A line is printed for each command handled.
+--gap sends each reply but CONNECT's in two halves that far apart, as a slow line delivers it;
+--drop leaves that CMD_RESEND_PACKET (1 for the first) unanswered, as if it were lost.
 
-Usage: python3 stubs/isp_device.py PORT [--fw 0x23] [--id 0x00005A00] [--aprom FILE]
+Usage: python3 stubs/isp_device.py PORT [--fw 0x23] [--id 0x00005A00] [--aprom FILE] [--gap MS] [--drop N]
 """
 import argparse
 import os
@@ -18,6 +20,7 @@ import pty
 import signal
 import struct
 import sys
+import time
 import tty
 
 NAMES = {0xA0: "CMD_UPDATE_APROM", 0xA6: "CMD_GET_FWVER", 0xAB: "CMD_RUN_APROM",
@@ -32,6 +35,8 @@ def main():
     # 0x00005A00 is listed in src/config.ini.
     parser.add_argument("--id", type=lambda s: int(s, 0), default=0x00005A00, help="chip ID")
     parser.add_argument("--aprom", help="file that receives the programmed image")
+    parser.add_argument("--gap", type=int, default=0, help="milliseconds between the halves of a reply")
+    parser.add_argument("--drop", type=int, default=0, help="number of the data packet left unanswered")
     args = parser.parse_args()
 
     signal.signal(signal.SIGTERM, lambda signum, frame: sys.exit(0))
@@ -45,6 +50,7 @@ def main():
     received = b""
     image = b""
     length = 0
+    resends = 0
     try:
         while True:
             received += os.read(master, 4096)
@@ -62,6 +68,9 @@ def main():
                     length = struct.unpack_from("<I", packet, 12)[0]
                     image = packet[16:16 + length]
                 elif command == 0xFF:
+                    resends += 1
+                    if resends == args.drop:
+                        continue
                     image += packet[8:8 + length - len(image)]
                 elif command == 0xAB:
                     continue
@@ -69,6 +78,10 @@ def main():
                     with open(args.aprom, "wb") as f:
                         f.write(image)
                     print("APROM written: %d bytes" % length, flush=True)
+                if args.gap and command != 0xAE:
+                    os.write(master, bytes(reply[:32]))
+                    time.sleep(args.gap / 1000)
+                    reply = reply[32:]
                 os.write(master, bytes(reply))
     finally:
         os.remove(args.port)

@@ -46,6 +46,9 @@ namespace Boot_Tool_V1.Tests
             Assert.Equal(PackageType.CMD_GET_FWVER, package.RecvPackType);
             Assert.Equal(0x5A, package.PackageRecv_MEM[63]);
             Assert.Equal(0, package.RecvDataLength);
+            // Bytes of the next packet leave the one received as it is.
+            package.ReceiveData(new byte[8]);
+            Assert.Equal(PackageType.CMD_GET_FWVER, (PackageType)package.PackageRecv_MEM[0]);
         }
     }
 }

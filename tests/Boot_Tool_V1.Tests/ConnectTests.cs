@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -22,7 +23,8 @@ namespace Boot_Tool_V1.Tests
         [Fact]
         public void ConnectShowsVersionAndChipFromConfig()
         {
-            using (Chip chip = new Chip("--fw 0x23 --id 0x00005A00"))
+            // Each reply but the connect's comes in two halves, further apart than a tick.
+            using (Chip chip = new Chip("--fw 0x23 --id 0x00005A00 --gap 40"))
             using (Form1 form = FormDriver.Open(chip.Port))
             {
                 FormDriver.Click(form, "buttonConnectChip");
@@ -44,6 +46,22 @@ namespace Boot_Tool_V1.Tests
                 FormDriver.Click(form, "buttonConnectChip");
                 Assert.True(FormDriver.WaitFor(() => FormDriver.Text(form, "labelDeviceID") == "芯片型号不支持"));
                 Assert.Equal("已连接", FormDriver.Text(form, "labelConnectState"));
+            }
+            // Without config.ini no chip is listed.
+            string Config = Path.Combine(Application.StartupPath, "config.ini");
+            File.Move(Config, Config + ".away");
+            try
+            {
+                using (Chip chip = new Chip())
+                using (Form1 form = FormDriver.Open(chip.Port))
+                {
+                    FormDriver.Click(form, "buttonConnectChip");
+                    Assert.True(FormDriver.WaitFor(() => FormDriver.Text(form, "labelDeviceID") == "芯片型号不支持"));
+                }
+            }
+            finally
+            {
+                File.Move(Config + ".away", Config);
             }
         }
 
@@ -69,13 +87,17 @@ namespace Boot_Tool_V1.Tests
         [Fact]
         public void PortThatCannotOpenShowsErrorAndStaysUnconnected()
         {
-            using (Form1 form = FormDriver.Open("/nonexistent/ttyISP"))
+            // An empty name is what a machine with no serial ports leaves in 端口号.
+            foreach (string Port in new[] { "/nonexistent/ttyISP", "" })
             {
-                Assert.Single(FormDriver.CloseDialogs(() => FormDriver.Click(form, "buttonConnectChip")));
-                FormDriver.WaitFor(() => false, 100);
-                Assert.Equal("未连接", FormDriver.Text(form, "labelConnectState"));
-                Assert.Equal("连接", FormDriver.Text(form, "buttonConnectChip"));
-                Assert.False(FormDriver.PortOpen(form));
+                using (Form1 form = FormDriver.Open(Port))
+                {
+                    Assert.Single(FormDriver.CloseDialogs(() => FormDriver.Click(form, "buttonConnectChip")));
+                    FormDriver.WaitFor(() => false, 100);
+                    Assert.Equal("未连接", FormDriver.Text(form, "labelConnectState"));
+                    Assert.Equal("连接", FormDriver.Text(form, "buttonConnectChip"));
+                    Assert.False(FormDriver.PortOpen(form));
+                }
             }
         }
     }
