@@ -108,18 +108,13 @@ namespace Boot_Tool_V1
         public uint GetUint32FromBytes(byte[] buf, uint Offset)
         {
             uint data = 0x00;
-            uint temp = 0;
             // If the range does not fit, 0 is returned.
             if ((long)Offset + 4 <= buf.Length)
             {
-                temp = (uint)(buf[Offset]);
-                data = data + temp;
-                temp = (uint)(buf[Offset + 1]) << 8;
-                data = data + temp;
-                temp = (uint)(buf[Offset + 2]) << 16;
-                data = data + temp;
-                temp = (uint)(buf[Offset + 3]) << 24;
-                data = data + temp;
+                data += buf[Offset];
+                data += (uint)buf[Offset + 1] << 8;
+                data += (uint)buf[Offset + 2] << 16;
+                data += (uint)buf[Offset + 3] << 24;
 
 
             }

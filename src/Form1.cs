@@ -95,7 +95,7 @@ namespace Boot_Tool_V1
                 try
                 {
                     comm.PortName = comboPortName.Text;
-                    comm.BaudRate = int.Parse("115200");
+                    comm.BaudRate = 115200;
                     comm.Open();  //打开串口
                 }
                 catch (Exception ex)
@@ -314,9 +314,6 @@ namespace Boot_Tool_V1
             }
             else if (LastCMD == PackageType.CMD_GET_FWVER)
             {
-                temp32 = 0;
-                temp_major = 0;
-                temp_minor = 0;
                 temp32 = package1.GetUint32FromBytes(package1.PackageRecv_MEM, 8);
                 // Only the low byte is used, as two nibbles: 0x23 is shown as 2.3.
                 temp_major = (temp32 >> 4) & 15;
@@ -326,7 +323,6 @@ namespace Boot_Tool_V1
             }
             else if(LastCMD == PackageType.CMD_GET_DEVICEID)
             {
-                temp_device = 0;
                 temp_device = package1.GetUint32FromBytes(package1.PackageRecv_MEM, 8);
                 // The ID is formatted as eight uppercase hex digits, so 305 becomes "0x00000131".
                 // That text is the search pattern in config.ini.
@@ -475,7 +471,7 @@ namespace Boot_Tool_V1
             // now, not when it was chosen.
             FileStream LoadFileHandle = new FileStream(textFileName.Text, FileMode.Open, FileAccess.Read);
             FileBuffer1 = new byte[LoadFileHandle.Length];
-            LoadFileHandle.Read(FileBuffer1, 0, int.Parse(LoadFileHandle.Length.ToString()));
+            LoadFileHandle.Read(FileBuffer1, 0, FileBuffer1.Length);
             LoadFileHandle.Close();
 
             SentDataBuffer = new byte[FileBuffer1.Length + 8];
@@ -528,9 +524,8 @@ namespace Boot_Tool_V1
         /// </summary>
         private bool ReadChipInfo(string ChipID)
         {
-            string ChipinfoPath = "";
+            string ChipinfoPath = System.Windows.Forms.Application.StartupPath;
             string Chipinfo = "";
-            ChipinfoPath = System.Windows.Forms.Application.StartupPath;
 
             if (File.Exists(ChipinfoPath + "\\config.ini") == false)
             {
@@ -538,10 +533,10 @@ namespace Boot_Tool_V1
             }
             FileStream LoadFileHandle = new FileStream(ChipinfoPath + "\\config.ini", FileMode.Open, FileAccess.Read);
             FileBuffer1 = new byte[LoadFileHandle.Length];
-            LoadFileHandle.Read(FileBuffer1, 0, int.Parse(LoadFileHandle.Length.ToString()));
+            LoadFileHandle.Read(FileBuffer1, 0, FileBuffer1.Length);
             LoadFileHandle.Close();
 
-            Chipinfo = Encoding.GetEncoding("UTF-8").GetString(FileBuffer1);
+            Chipinfo = Encoding.UTF8.GetString(FileBuffer1);
 
             // ChipID is used as a regex pattern, which works here because "0x" and hex digits have
             // no special meaning.
