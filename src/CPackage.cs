@@ -48,7 +48,7 @@ namespace Boot_Tool_V1
                 RecvDataLength++;
                 // Bytes are gathered across calls; a partial packet stays buffered until the 64th
                 // byte arrives.
-                if (RecvDataLength == 64)
+                if (RecvDataLength == RecvDataTemp.Length)
                 {
                     // A copy: the next packet's bytes, gathered in RecvDataTemp, leave it as it is.
                     PackageRecv_MEM = (byte[])RecvDataTemp.Clone();
